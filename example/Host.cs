@@ -120,8 +120,7 @@ public static class Host
         foreach (GameObject o in new[] { car, play.Left_Btn, play.Right_Btn, play.Score, play.Distance, play.Opponent_Car_Creator })
             o.SetActive(false);
 
-        var road = Solid("Path_Spawn_Point", 10f).AddComponent<Path_Generation_Using_SpawnPoints>();
-        road.path_tile = Prefab("Path_Tile", "Path");
+        Solid("Path_Spawn_Point", 10f).AddComponent<Path_Generation_Using_SpawnPoints>().path_tile = Prefab("Path_Tile", "Path");
         Solid("Path_Tile_Remover", -50f).AddComponent<path_tile_to_delete>().car = car;
         Solid("Opponent_Car_Remover", -15f).AddComponent<car_to_delete_and_respawn>();
 
