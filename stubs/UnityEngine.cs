@@ -32,7 +32,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+        public string tag => gameObject.tag;
         public Collider collider => gameObject.GetComponent<Collider>();
         public AudioSource audio => gameObject.GetComponent<AudioSource>();
         public Rigidbody rigidbody => gameObject.GetComponent<Rigidbody>();
@@ -109,7 +109,7 @@ namespace UnityEngine
     /// <summary>The host's side: runs the frames of the loaded level.</summary>
     public static class Engine
     {
-        public const float FrameTime = 0.02f;
+        const float FrameTime = 0.02f;
         static float now;
         static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
         static readonly List<(GameObject obj, float due)> doomed = new List<(GameObject, float)>();
@@ -248,9 +248,9 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None, Escape }
+    public enum KeyCode { Escape }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Ended }
 
     public struct Touch
     {

@@ -193,10 +193,11 @@ public class GameTests
     public void AColliderOfAnotherTagChangesNothing(string target, string other)
     {
         StartRun();
+        output.GetStringBuilder().Clear();
         string before = State();
         Run($"{target} OnTriggerEnter {other}", $"{target} OnTriggerStay {other}");
         Assert.Equal(before, State());
-        Assert.DoesNotContain("sound:", output.ToString().Replace("sound: tap_sound", ""));
+        Assert.DoesNotContain("sound:", output.ToString());
         Run("frames 1");
         Assert.Empty(Clones("Path_Tile"));
         Assert.Equal("Stage1", Application.loadedLevelName);
@@ -245,7 +246,7 @@ public class GameTests
     public void ATouchPressesTheButtonAndOnlyAReleaseOverItActs(string level, string button, string texture)
     {
         Host.Load(level);
-        Run("frames 1", "touch Began 150 150");
+        Run("touch Began 150 150");
         Assert.Equal(texture + "_pressed", Texture(button));
         Run("touch Ended 10 10");
         Assert.Equal(texture + "_simple", Texture(button));
