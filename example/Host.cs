@@ -170,10 +170,10 @@ public static class Host
 
     static GUIText Text(string name) => Thing(name).AddComponent<GUIText>();
 
-    /// <summary>A button whose screen rectangle starts at x, 100 and is 200 by 100 pixels.</summary>
+    /// <summary>A button at viewport height 0.1 whose screen rectangle starts at x, 100 and is 200 by 100 pixels.</summary>
     static GUITexture Button(string name, float x, string texture)
     {
-        GameObject o = Thing(name);
+        GameObject o = Thing(name, 0.1f);
         o.AddComponent<AudioSource>();
         GUITexture btn = o.AddComponent<GUITexture>();
         btn.texture = Blank(texture);

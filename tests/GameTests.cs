@@ -105,6 +105,7 @@ public class GameTests
     public void ArrowButtonsMoveTheCarThroughThreeSharedLanes()
     {
         StartRun();
+        float y = Find("Car").transform.position.y;
         Run("Right_Btn OnMouseExit");
         Assert.Equal("right_btn_simple", Texture("Right_Btn"));
         Run("Right_Btn OnMouseEnter");
@@ -112,6 +113,7 @@ public class GameTests
         float[] lanes = new[] { "Right_Btn", "Left_Btn", "Left_Btn", "Left_Btn" }
             .Select(btn => { Run(btn + " OnMouseUp"); return Find("Car").transform.position.x; }).ToArray();
         Assert.Equal(new[] { 1.5f, 0f, -1.5f, -1.5f }, lanes);
+        Assert.Equal(y, Find("Car").transform.position.y);
         Assert.Contains("sound: arrow_sound", output.ToString());
     }
 

@@ -89,13 +89,13 @@ public class Arrow_Btns_Controller : MonoBehaviour
         // Taps at the left edge are ignored, so the counter never drops below 1.
         if (car_line > 1)
         {
-            Vector3 translate_to = new Vector3(-car_to_move_in_x, transform.position.y, 0);
+            Vector3 translate_to = new Vector3(-car_to_move_in_x, 0, 0);
             player_car.transform.position += translate_to;
             car_line--;
         }
         if (car_line == 2)
         {
-            Vector3 translate_to = new Vector3(0, transform.position.y, 0);
+            Vector3 translate_to = new Vector3(0, 0, 0);
             player_car.transform.position += translate_to;
         }
     }
@@ -105,13 +105,13 @@ public class Arrow_Btns_Controller : MonoBehaviour
         // Taps at the right edge are ignored, so the counter never goes above 3.
         if (car_line < 3)
         {
-            Vector3 translate_to = new Vector3(car_to_move_in_x, transform.position.y, 0);
+            Vector3 translate_to = new Vector3(car_to_move_in_x, 0, 0);
             player_car.transform.position += translate_to;
             car_line++;
         }
         if (car_line == 2)
         {
-            Vector3 translate_to = new Vector3(0, transform.position.y, 0);
+            Vector3 translate_to = new Vector3(0, 0, 0);
             player_car.transform.position += translate_to;
         }
     }
