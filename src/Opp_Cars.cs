@@ -20,24 +20,21 @@ public class Opp_Cars : MonoBehaviour {
 	public void Update () {
 	}
 	public void OnTriggerEnter (Collider other) {
-		if (other .collider.tag=="Car") {
-			this .audio.PlayOneShot(car_crossing);
+		if (other.collider.tag=="Car") {
+			this.audio.PlayOneShot(car_crossing);
 			// Moves the trigger 18 units up the road so the next pass fires again further ahead.
-			float _cs24=this .transform.position.y+18;
-			Vector3 _cs23=this .transform.position;
-			_cs23. y=_cs24;
-			this .transform.position=_cs23;
+			Vector3 trigger_position=this.transform.position;
+			trigger_position.y+=18;
+			this.transform.position=trigger_position;
 			random_Number_Car=UnityEngine.Random.Range(0, Opponent_Cars.Length);
 			random_Number_Car_Position=UnityEngine.Random.Range(0, Opp_Cars_Position.Length);
 			// Read after the move, so the opponent lands at the trigger's new height.
-			float _cs12=this .transform.position.y;
-			Vector3 _cs11=Opponent_Cars[random_Number_Car].transform.position;
-			_cs11. y=_cs12;
-			Opponent_Cars[random_Number_Car].transform.position=_cs11;
-			float _cs22=Opp_Cars_Position[random_Number_Car_Position];
-			Vector3 _cs21=Opponent_Cars[random_Number_Car].transform.position;
-			_cs21. x=_cs22;
-			Opponent_Cars[random_Number_Car].transform.position=_cs21;
+			Vector3 opponent_position=Opponent_Cars[random_Number_Car].transform.position;
+			opponent_position.y=this.transform.position.y;
+			Opponent_Cars[random_Number_Car].transform.position=opponent_position;
+			opponent_position=Opponent_Cars[random_Number_Car].transform.position;
+			opponent_position.x=Opp_Cars_Position[random_Number_Car_Position];
+			Opponent_Cars[random_Number_Car].transform.position=opponent_position;
 		}
 	}
 	public void Main () {
