@@ -9,7 +9,7 @@ public class Player_Car : MonoBehaviour {
     public AudioClip Car_Smash;
 	private int score_multiplier;
 	private int distance_value;
-	private int temp;
+	private int score_value;
 
     void Start()
     {
@@ -27,8 +27,8 @@ public class Player_Car : MonoBehaviour {
 		distance_value = distance_value + 1;
 		distance.text = distance_value.ToString();
 		// Score is distance times 3, e.g. 100 frames gives 300. This is the value a crash saves.
-		temp = distance_value * score_multiplier;
-		score.text = temp.ToString();
+		score_value = distance_value * score_multiplier;
+		score.text = score_value.ToString();
 	}
 
 	void Car_Movement()
@@ -47,61 +47,61 @@ public class Player_Car : MonoBehaviour {
 		{
             this.audio.PlayOneShot(Car_Smash);
 			// Saves the score before GameOver loads, where it is compared with the best.
-			PlayerPrefs.SetInt("Current_Score", temp);
+			PlayerPrefs.SetInt("Current_Score", score_value);
 			Application.LoadLevel("GameOver");
 		}
 		else if(other.collider.tag == "Opponent_Car_2")
 		{
             this.audio.PlayOneShot(Car_Smash);
-			PlayerPrefs.SetInt("Current_Score", temp);
+			PlayerPrefs.SetInt("Current_Score", score_value);
 			Application.LoadLevel("GameOver");
 		}
 		else if(other.collider.tag == "Opponent_Car_3")
 		{
             this.audio.PlayOneShot(Car_Smash);
-			PlayerPrefs.SetInt("Current_Score", temp);
+			PlayerPrefs.SetInt("Current_Score", score_value);
 			Application.LoadLevel("GameOver");
 		}
 		else if(other.collider.tag == "Opponent_Car_4")
 		{
             this.audio.PlayOneShot(Car_Smash);
-			PlayerPrefs.SetInt("Current_Score", temp);
+			PlayerPrefs.SetInt("Current_Score", score_value);
 			Application.LoadLevel("GameOver");
 		}
 		else if(other.collider.tag == "Opponent_Car_5")
 		{
             this.audio.PlayOneShot(Car_Smash);
-			PlayerPrefs.SetInt("Current_Score", temp);
+			PlayerPrefs.SetInt("Current_Score", score_value);
 			Application.LoadLevel("GameOver");
 		}
 		else if(other.collider.tag == "Opponent_Car_6")
 		{
             this.audio.PlayOneShot(Car_Smash);
-			PlayerPrefs.SetInt("Current_Score", temp);
+			PlayerPrefs.SetInt("Current_Score", score_value);
 			Application.LoadLevel("GameOver");
 		}
 		else if(other.collider.tag == "Opponent_Car_7")
 		{
             this.audio.PlayOneShot(Car_Smash);
-			PlayerPrefs.SetInt("Current_Score", temp);
+			PlayerPrefs.SetInt("Current_Score", score_value);
 			Application.LoadLevel("GameOver");
 		}
 		else if(other.collider.tag == "Opponent_Car_8")
 		{
             this.audio.PlayOneShot(Car_Smash);
-			PlayerPrefs.SetInt("Current_Score", temp);
+			PlayerPrefs.SetInt("Current_Score", score_value);
 			Application.LoadLevel("GameOver");
 		}
 		else if(other.collider.tag == "Opponent_Car_9")
 		{
             this.audio.PlayOneShot(Car_Smash);
-			PlayerPrefs.SetInt("Current_Score", temp);
+			PlayerPrefs.SetInt("Current_Score", score_value);
 			Application.LoadLevel("GameOver");
 		}
 		else if(other.collider.tag == "Opponent_Car_10")
 		{
             this.audio.PlayOneShot(Car_Smash);
-			PlayerPrefs.SetInt("Current_Score", temp);
+			PlayerPrefs.SetInt("Current_Score", score_value);
 			Application.LoadLevel("GameOver");
 		}
 	}
