@@ -1,5 +1,5 @@
 // The example: does the engine's part for the game's scripts. It builds the level that was loaded last
-// from the scripts, with the objects that shared/JOBS.md lists, runs its frames and hands on the
+// from the scripts, with the objects they expect, runs its frames and hands on the
 // player's and the physics' events read from standard input, one a line.
 using System;
 using System.Linq;
